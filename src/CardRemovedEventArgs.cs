@@ -1,0 +1,19 @@
+using System;
+
+/// <summary>
+/// Event data holding the index of the removed card. It is set only in the constructor.
+/// </summary>
+public class CardRemovedEventArgs : EventArgs
+{
+	public CardRemovedEventArgs (int cardIndex)
+	{
+		CardIndex = cardIndex;
+	}
+
+	public int CardIndex
+	{
+		get;
+		private set;
+	}
+
+}
