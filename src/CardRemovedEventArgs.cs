@@ -1,4 +1,5 @@
 using System;
+using UnityEngine;
 
 /// <summary>
 /// Event data holding the index of the removed card. It is set only in the constructor.
@@ -17,3 +18,8 @@ public class CardRemovedEventArgs : EventArgs
 	}
 
 }
+
+/// <summary>
+/// Handler signature for a card-removed event carrying CardRemovedEventArgs.
+/// </summary>
+public delegate void CardRemovedEventHandler(object sender, CardRemovedEventArgs e);

@@ -16,6 +16,21 @@ public class Judge : MonoBehaviour
 	public int turnPhase;
 	private bool firstTurn = true;
 
+	/// <summary>
+	/// The values of turnPhase: EnemyAI's cases 1 to 6 and rollDice's 1 and 4 fix them.
+	/// </summary>
+	public static class TurnPhases
+	{
+		public const int playerchoice = 1; //player attacks
+		public const int firstmeasure = 2; //enemy defends, player attack measured
+		public const int secondwait = 3;
+		public const int enemychoice = 4; //enemy attacks
+		public const int endturn = 5; //player defends
+		public const int secondmeasure = 6;
+		public const int win = 7;
+		public const int loss = 8;
+	} //close TurnPhases
+
 	Vector3 moveDicePlayer;
 	Vector3 moveDiceEnemy;
 
