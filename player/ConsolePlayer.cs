@@ -127,7 +127,7 @@ public static class ConsolePlayer
 		Engine.Tick();
 	}
 
-	/// <summary>The scene's name, the fade, and each active object with what it shows.</summary>
+	/// <summary>The scene's name, the fade, and each active object that shows something, with what it shows.</summary>
 	public static string Show()
 	{
 		StringBuilder text = new StringBuilder();
@@ -135,7 +135,7 @@ public static class ConsolePlayer
 		foreach (GameObject go in Engine.Objects()) {
 			if (!go.activeInHierarchy)
 				continue;
-			text.Append("\n  " + go.name);
+			int start = text.Length;
 			Image image = go.GetComponent<Image>();
 			if (image != null)
 				text.Append(image.enabled ? "  image: " + Name(image.sprite) : "  image off");
@@ -151,6 +151,8 @@ public static class ConsolePlayer
 			AudioSource audio = go.GetComponent<AudioSource>();
 			if (audio != null && audio.isPlaying)
 				text.AppendFormat(CultureInfo.InvariantCulture, "  playing: {0} at {1:0.##}", Name(audio.clip), audio.volume);
+			if (text.Length > start)
+				text.Insert(start, "\n  " + go.name);
 		}
 		return text.ToString();
 	}

@@ -42,6 +42,15 @@ public static class Scenes
 		case "Ending":
 			Ending();
 			break;
+		case "Lizard Level":
+			Level("Lizard", "MovetoSiren");
+			break;
+		case "Siren Level":
+			Level("Siren", "MovetoVampire");
+			break;
+		case "Vampire Level":
+			Level("Vampire", "Ending");
+			break;
 		default:
 			Engine.log("[scene] " + scene + " is not built by this player: an empty scene");
 			break;
@@ -239,5 +248,210 @@ public static class Scenes
 		dialog.textFile = TextFile("Ending.txt");
 		dialog.buttonActivate = pictures.buttonNext = MakeButton("Next", null, pictures.changePicture, dialog.buttonTypeTextEnding).gameObject;
 		pictures.musicBox = Music("ending music");
+	}
+
+	static GameObject At(GameObject go, float x, float y)
+	{
+		go.transform.position = new Vector3(x, y);
+		return go;
+	}
+
+	/// <summary>A hand zone with five slots in a row, outside the DropZone box.</summary>
+	static HandPosManager MakeHandZone(string name, float y)
+	{
+		GameObject zone = At(Make(name), 0, y);
+		zone.AddComponent<AudioSource>().clip = new AudioClip("card draw");
+		HandPosManager hand = zone.AddComponent<HandPosManager>();
+		Transform[] slots = new Transform[5];
+		for (int i = 0; i < 5; i++)
+			slots[i] = At(Make(name + "Slot" + (i + 1), zone), -4 + 2 * i, y).transform;
+		hand.posZone1 = slots[0];
+		hand.posZone2 = slots[1];
+		hand.posZone3 = slots[2];
+		hand.posZone4 = slots[3];
+		hand.posZone5 = slots[4];
+		return hand;
+	}
+
+	/// <summary>A card prefab: a face for every card index, its flip curve and its collider.</summary>
+	static GameObject MakeCardPrefab(Sprite[] faces, Sprite back, bool player)
+	{
+		GameObject card = Make(player ? "PlayerCard" : "EnemyCard");
+		Engine.KeepAsPrefab(card);
+		card.transform.localScale = new Vector3(0.45f, 0.45f, 1);
+		card.AddComponent<SpriteRenderer>().sprite = back;
+		CardModel model = card.AddComponent<CardModel>();
+		model.faces = faces;
+		model.cardBack = back;
+		card.AddComponent<CardFlipper>().scaleCurve = new AnimationCurve(new Keyframe(0, 1), new Keyframe(0.5f, 0), new Keyframe(1, 1));
+		card.AddComponent<BoxCollider2D>().size = new Vector3(2, 3);
+		if (player)
+			card.AddComponent<MouseDrag>();
+		else {
+			card.AddComponent<MouseOverEnemyCard>();
+			card.GetComponent<BoxCollider2D>().enabled = false;
+		}
+		return card;
+	}
+
+	static CardStack MakeStack(string name, float x, float y, int first, int count, GameObject prefab, HandPosManager handZone, int[] rankings)
+	{
+		GameObject go = At(Make(name), x, y);
+		CardStack stack = go.AddComponent<CardStack>();
+		for (int i = first; i < first + count; i++)
+			stack.cards.Add(i);
+		CardStackView view = go.AddComponent<CardStackView>();
+		view.cardPrefab = prefab;
+		view.handZone = handZone == null ? null : handZone.gameObject;
+		view.cardRankings = rankings;
+		return stack;
+	}
+
+	/// <summary>The duel against one boss: decks of 15 cards each (player 0-14, boss 15-29), ranks 1-6.</summary>
+	static void Level(string boss, string nextFloor)
+	{
+		Make("Main Camera").AddComponent<Camera>();
+		GameObject dealerObject = Make("DebugDealer");
+		dealerObject.AddComponent<AudioSource>();
+		DebugDealer dealer = dealerObject.AddComponent<DebugDealer>();
+		Judge judge = dealerObject.AddComponent<Judge>();
+		dealer.cutSound = new AudioClip("cut");
+		dealer.tempCardCount = 5;
+
+		Sprite[] faces = Sprites("card face", 30);
+		Sprite back = new Sprite("card back");
+		int[] rankings = new int[30];
+		for (int i = 0; i < 30; i++)
+			rankings[i] = i % 6 + 1;
+		GameObject pile = Make("Pile");
+		Engine.KeepAsPrefab(pile);
+		pile.AddComponent<SpriteRenderer>();
+		Card pileCard = pile.AddComponent<Card>();
+		pileCard.backSprite = back;
+		pileCard.faceDown = true;
+
+		dealer.cardDeck = MakeStack("PlayerDeck", 7, -4, 0, 15, pile, null, rankings);
+		dealer.cardDeckEnemy = MakeStack("EnemyDeck", 7, 4, 15, 15, pile, null, rankings);
+		HandPosManager playerHand = MakeHandZone("PlayerHandZone", -4);
+		HandPosManager enemyHand = MakeHandZone("EnemyHandZone", 4);
+		dealer.player = MakeStack("PlayerHand", 0, -6, 0, 0, MakeCardPrefab(faces, back, true), playerHand, rankings);
+		dealer.enemy = MakeStack("EnemyHand", 0, 6, 0, 0, MakeCardPrefab(faces, back, false), enemyHand, rankings);
+		dealer.playerHandZone = playerHand.gameObject;
+		dealer.enemyHandZone = enemyHand.gameObject;
+
+		GameObject dropZone = dealer.gameZone = Make("DropZone");
+		dropZone.tag = "DropZone";
+		dropZone.AddComponent<AudioSource>();
+		posCard table = dropZone.AddComponent<posCard>();
+		table.inHand = new AudioClip("card to hand");
+		table.inTable = new AudioClip("card to table");
+		dropZone.AddComponent<BoxCollider2D>().size = new Vector3(8, 4);
+		Transform[] slots = new Transform[6];
+		for (int i = 0; i < 6; i++)
+			slots[i] = At(Make("TableSlot" + (i + 1), dropZone), -2 + 2 * (i % 3), i < 3 ? -1 : 1).transform;
+		table.posZone1 = slots[0];
+		table.posZone2 = slots[1];
+		table.posZone3 = slots[2];
+		table.posZone4 = slots[3];
+		table.posZone5 = slots[4];
+		table.posZone6 = slots[5];
+
+		MakeUI("EnemyCardPanel").AddComponent<Image>().enabled = false;
+		judge.playerDiceobj = MakeDice("PlayerDice", -1);
+		judge.enemyDiceobj = MakeDice("EnemyDice", 1);
+		judge.rollButton = MakeButton("RollButton", null, judge.rollDice);
+		dealer.playerDrawbtn = MakeButton("DrawButton", null, dealer.PlayerDraw);
+		dealer.playerDrawbtn.interactable = false;
+		dealer.endTurnbtn = MakeButton("EndTurnButton", null, dealer.OnClick);
+		dealer.endTurnbtn.interactable = false;
+
+		GameObject resultObject = judge.turnAndResults = dealer.situationDisplay = MakeUI("TurnAndResult");
+		resultObject.AddComponent<Image>().enabled = false;
+		resultObject.AddComponent<AudioSource>();
+		TurnAndResult result = resultObject.AddComponent<TurnAndResult>();
+		result.situation = new[] { new Sprite("victory"), new Sprite("defeat"), new Sprite("your turn"), new Sprite(boss + " turn") };
+		result.situationBGM = new[] { new AudioClip("your turn"), new AudioClip(boss + " turn"), new AudioClip("victory music"), new AudioClip("defeat music") };
+		PauseButtonControl pause = Make("PauseControl").AddComponent<PauseButtonControl>();
+		result.RetryBtn = MakeButton("RetryButton", null, pause.Retry).gameObject;
+		result.EndGoMainMenuBtn = pause.backMainMenubtn = MakeButton("MainMenuButton", null, pause.BackToMainMenu).gameObject;
+		result.NextLevel = MakeButton("NextLevelButton", null, pause.NextFloor).gameObject;
+		pause.nextFloorIntro = nextFloor;
+		pause.DebugDealer = dealerObject;
+		pause.PausePanel = dealer.pausePanel = MakeUI("PausePanel");
+		pause.continuebtn = MakeButton("ContinueButton", pause.PausePanel, pause.Continue).gameObject;
+		MakeButton("PauseMainMenuButton", pause.PausePanel, pause.BackToMainMenu);
+
+		dealer.noCardWarningPlayer = MakeNoCardWarning("NoCardWarningPlayer");
+		dealer.noCardWarningEnemy = MakeNoCardWarning("NoCardWarningEnemy");
+		MakeCuts("PlayerCuts", dealerObject);
+		MakeCuts("EnemyCuts", dealerObject);
+		dealer.playerFrame = MakeUI("PlayerFrame");
+		dealer.enemyFrame = MakeUI("EnemyFrame");
+		GameObject music = result.BGMusic = Make("BGMusic");
+		music.AddComponent<AudioSource>().clip = new AudioClip(boss + " battle music");
+		music.AddComponent<RegulateBGMusic>();
+
+		EnemyAI enemyAI = Make("EnemyAI").AddComponent<EnemyAI>();
+		dealer.EnemyAi = enemyAI.gameObject;
+		enemyAI.enemyHand = dealer.enemy.gameObject;
+		enemyAI.enemyHandZone = enemyHand.gameObject;
+		enemyAI.DebugDealer = dealerObject;
+		enemyAI.DropZone = dropZone;
+		enemyAI.playerDeck = dealer.cardDeck.gameObject;
+		enemyAI.enemyDeck = dealer.cardDeckEnemy.gameObject;
+		enemyAI.turnAndResults = resultObject;
+		GameObject bossObject = enemyAI.BossAI = Make(boss + " AI");
+		if (boss == "Lizard") {
+			LizardAI ai = bossObject.AddComponent<LizardAI>();
+			ai.HandZone = enemyHand.gameObject;
+			ai.DropZone = dropZone;
+			ai.DebugDealer = dealerObject;
+			ai.Deck = enemyAI.enemyDeck;
+		} else if (boss == "Siren") {
+			SirenAI ai = bossObject.AddComponent<SirenAI>();
+			ai.HandZone = enemyHand.gameObject;
+			ai.DropZone = dropZone;
+			ai.DebugDealer = dealerObject;
+			ai.Deck = enemyAI.enemyDeck;
+			ai.PlayerHandZone = playerHand.gameObject;
+		} else {
+			VampireAI ai = bossObject.AddComponent<VampireAI>();
+			ai.HandZone = enemyHand.gameObject;
+			ai.DropZone = dropZone;
+			ai.DebugDealer = dealerObject;
+			ai.Deck = enemyAI.enemyDeck;
+			ai.PlayerHandZone = playerHand.gameObject;
+		}
+		HighlightDraw highlight = Make("HighlightDraw").AddComponent<HighlightDraw>();
+		highlight.playerDeck = dealer.cardDeck.gameObject;
+		highlight.DebugDealer = dealerObject;
+	}
+
+	static GameObject MakeDice(string name, float y)
+	{
+		GameObject dice = At(Make(name), -6, y);
+		dice.AddComponent<SpriteRenderer>().enabled = false;
+		dice.AddComponent<DiceSides>().sides = Sprites("dice", 6);
+		return dice;
+	}
+
+	static GameObject MakeNoCardWarning(string name)
+	{
+		GameObject warning = MakeUI(name);
+		warning.AddComponent<Image>();
+		warning.AddComponent<AudioSource>().clip = new AudioClip("no card");
+		NoCardWarning noCard = warning.AddComponent<NoCardWarning>();
+		noCard.thisGameObject = warning;
+		noCard.NoCardPic = new Sprite("no card left");
+		return warning;
+	}
+
+	static void MakeCuts(string name, GameObject dealer)
+	{
+		GameObject cuts = Make(name);
+		cuts.AddComponent<SpriteRenderer>();
+		CutScript cut = cuts.AddComponent<CutScript>();
+		cut.life = dealer;
+		cut.cuts = Sprites(name.Replace("Cuts", " cut"), 5);
 	}
 }

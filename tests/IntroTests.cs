@@ -13,7 +13,7 @@ public class IntroTests : PlayerTest
 		Assert.Equal("intro picture 1", picture.sprite.name);
 		Text text = Get<TextBoxManager>("TextManager").theText;
 		HashSet<string> pictures = new HashSet<string>(), lines = new HashSet<string>();
-		while (Scene == "Intro" && Engine.frame < 60 * 100) {
+		for (int frame = 0; Scene == "Intro" && frame < 60 * 100; frame++) {
 			pictures.Add(picture.sprite.name);
 			lines.Add(text.text);
 			Engine.Tick();
