@@ -307,7 +307,7 @@ public static class Scenes
 		return stack;
 	}
 
-	/// <summary>The duel against one boss: decks of 15 cards each (player 0-14, boss 15-29), ranks 1-6.</summary>
+	/// <summary>The duel against one boss: decks of 15 cards each (player 0-14, boss 15-29), both ranked 1-6 alike.</summary>
 	static void Level(string boss, string nextFloor)
 	{
 		Make("Main Camera").AddComponent<Camera>();
@@ -322,7 +322,7 @@ public static class Scenes
 		Sprite back = new Sprite("card back");
 		int[] rankings = new int[30];
 		for (int i = 0; i < 30; i++)
-			rankings[i] = i % 6 + 1;
+			rankings[i] = i % 15 % 6 + 1;
 		GameObject pile = Make("Pile");
 		Engine.KeepAsPrefab(pile);
 		pile.AddComponent<SpriteRenderer>();
@@ -378,6 +378,7 @@ public static class Scenes
 		pause.nextFloorIntro = nextFloor;
 		pause.DebugDealer = dealerObject;
 		pause.PausePanel = dealer.pausePanel = MakeUI("PausePanel");
+		pause.PausePanel.AddComponent<Image>().sprite = new Sprite("pause");
 		pause.continuebtn = MakeButton("ContinueButton", pause.PausePanel, pause.Continue).gameObject;
 		MakeButton("PauseMainMenuButton", pause.PausePanel, pause.BackToMainMenu);
 
