@@ -23,9 +23,9 @@ namespace UnityEngine
 		/// <summary>Where Debug.Log, scene loads, URLs and errors go.</summary>
 		public static Action<string> log = Console.WriteLine;
 		public static string sceneName = "";
-		public static int frame;
+		static int frame;
 		/// <summary>Scaled seconds since the first scene.</summary>
-		public static double time;
+		internal static double time;
 
 		class Invocation
 		{

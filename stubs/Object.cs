@@ -231,13 +231,7 @@ namespace UnityEngine
 		public Vector3 position;
 		public Vector3 localScale = new Vector3(1, 1, 1);
 		public Vector3 eulerAngles;
-		Transform parentTransform;
-
-		public Transform parent
-		{
-			get { return parentTransform; }
-			set { parentTransform = value; }
-		}
+		public Transform parent { get; set; }
 
 		public void SetParent(Transform newParent)
 		{

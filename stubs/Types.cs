@@ -183,7 +183,6 @@ namespace UnityEngine
 
 	public enum KeyCode
 	{
-		None,
 		Return,
 		Escape
 	}
