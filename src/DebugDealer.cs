@@ -92,9 +92,8 @@ public class DebugDealer : MonoBehaviour
         iTween.CameraFadeAdd();
         iTween.CameraFadeFrom(1f, 2f);
         pausePanel.SetActive(false);
-        // PlayerPrefs.GetFloat returns 0 when the key was never saved, so effects are silent until
-        // SEVolume is set.
-        audioSource.volume = PlayerPrefs.GetFloat("SEVolume");
+        // SEVolume is a stored integer step, read as the other scripts save it; it is 0 until set.
+        audioSource.volume = PlayerPrefs.GetInt("SEVolume");
 
         lifePlayer=0; //start-up player life variable
         lifeEnemy=0; //start-up enemy life variable
@@ -810,8 +809,8 @@ public class DebugDealer : MonoBehaviour
             lifeEnemy++; //life gets added
         }
 
-        // This replaces the volume set in Start. For example, SEVolume 0.8 plays the cut at 0.2.
-        audioSource.volume = .25f * PlayerPrefs.GetFloat("SEVolume");
+        // This replaces the volume set in Start. For example, SEVolume 2 plays the cut at 0.5.
+        audioSource.volume = .25f * PlayerPrefs.GetInt("SEVolume");
         audioSource.clip = cutSound;
         audioSource.Play();
     }

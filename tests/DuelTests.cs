@@ -71,12 +71,17 @@ public class DuelTests : DuelTest
 	[Fact]
 	public void TurnsAreScoredBothWaysThenTheTableClearsAndHandsCloseUp()
 	{
+		PlayerPrefs.SetInt("SEVolume", 2);
 		StartDuel("Lizard Level", true);
 		SetRanks(enemyHand, 2, 2, 2, 2, 2);
 		Type("drag Card4 DropZone", "click EndTurnButton");
 		RunUntil(() => judge.turnPhase == Judge.TurnPhases.secondwait, 3);
 		Assert.Equal(1, dealer.lifeEnemy);
 		Assert.Equal(0, dealer.lifePlayer);
+		AudioSource cut = Get<AudioSource>("DebugDealer");
+		Assert.True(cut.isPlaying);
+		Assert.Equal("cut", cut.clip.name);
+		Assert.Equal(0.5f, cut.volume);
 		Type("wait 0.05");
 		Assert.NotEqual(0f, Get<RectTransform>("EnemyFrame").eulerAngles.z);
 		Assert.Equal("Enemy cut 1", Get<SpriteRenderer>("EnemyCuts").sprite.name);
