@@ -41,7 +41,7 @@ public class BossIntroDialog : MonoBehaviour
 
 		theText.text = string.Empty;
 
-		if (textLines != null) {
+		if (textFile != null) {
 			textLines = textFile.text.Split ('\n');
 		} //close if
 		// An endAtLine of 0 means use the whole file: with 5 lines it becomes 4, the last index.

@@ -14,6 +14,9 @@ public class CardFlipper : MonoBehaviour
 	// Animation duration.
 	public float duration = 0.5f;
 
+	// The flip now running, so that a new flip stops it.
+	IEnumerator flipping;
+
 	void Awake ()
 	{
 		spriteRenderer = GetComponent <SpriteRenderer> ();
@@ -22,13 +25,16 @@ public class CardFlipper : MonoBehaviour
 
 	public void FlipCard (Sprite startImage, Sprite endImage, int cardIndex)
 	{
-		StopCoroutine (flip (startImage, endImage, cardIndex));
-		StartCoroutine (flip (startImage, endImage, cardIndex));
+		if (flipping != null) {
+			StopCoroutine (flipping);
+		} //close if
+		flipping = flip (startImage, endImage, cardIndex);
+		StartCoroutine (flipping);
 	} //close FlipCard
 
 	public void flip(){
 
-		flip (model.faces [model.cardIndex], model.cardBack, model.cardIndex);
+		FlipCard (model.faces [model.cardIndex], model.cardBack, model.cardIndex);
 
 	} //close flip
 

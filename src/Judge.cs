@@ -167,9 +167,8 @@ public class Judge : MonoBehaviour
 		playerDiceobj.transform.position = moveDicePlayer;
 		enemyDiceobj.transform.position = moveDiceEnemy;
 
-		// Exact float comparison with the screen height in pixels, so this stop fires only if the
-		// y position lands on that value.
-		if (enemyDiceobj.transform.position.y == Screen.height)
+		// The dice move down, so they stop once past the screen height below.
+		if (enemyDiceobj.transform.position.y <= -Screen.height)
 		{
 			CancelInvoke();
 			Destroy(enemyDiceobj);
@@ -186,7 +185,7 @@ public class Judge : MonoBehaviour
 		enemyDiceobj.transform.position = moveDiceEnemy;
 		playerDiceobj.transform.position = moveDicePlayer;
 
-		if (playerDiceobj.transform.position.y == -Screen.height)
+		if (playerDiceobj.transform.position.y >= Screen.height)
 		{
 			CancelInvoke();
 			Destroy(enemyDiceobj);

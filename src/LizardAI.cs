@@ -26,6 +26,7 @@ public class LizardAI : MonoBehaviour
         // With one card left in hand and an empty deck, that card is played with no choice.
         if (LastCard() == 1 && Deck.GetComponent<CardStack>().cards.Count == 0) //Get the last card
         {
+            CardRescale(cardList[0]);
             DropZone.GetComponent<posCard>().AddCardEnemy(cardList[0]);  //Only one card in deck, no choice
             cardList[0].GetComponent<CardModel>().ToggleFace(true);
             cardList.Clear();

@@ -52,6 +52,8 @@ public class PauseButtonControl : MonoBehaviour {
         StartCoroutine(retry());
     }
     IEnumerator retry() {
+        // As in backToMainMenu: a pause leaves timeScale at 0, and the scaled wait would never end.
+        Time.timeScale = 1;
         iTween.CameraFadeTo(1, 2);
         yield return new WaitForSeconds(3);
         // Only these three level names are reloaded; in any other scene the screen stays faded.
@@ -73,6 +75,7 @@ public class PauseButtonControl : MonoBehaviour {
     
 
     IEnumerator nextFloor() {
+        Time.timeScale = 1;
         iTween.CameraFadeAdd();
         iTween.CameraFadeTo(1, 2);
         yield return new WaitForSeconds(2);

@@ -52,6 +52,7 @@ public class SirenAI : MonoBehaviour
 		if (LastCard() == 1 && Deck.GetComponent<CardStack>().cards.Count == 0) {
 			// With one card left and an empty deck there is nothing to choose, so the last card is
 			// played at once.
+			CardRescale(cardList[0]);
 			DropZone.GetComponent<posCard>().AddCardEnemy(cardList[0]);
 			cardList[0].GetComponent<CardModel>().ToggleFace(true);
 			cardList.Clear();

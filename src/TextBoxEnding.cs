@@ -36,7 +36,7 @@ public class TextBoxEnding : MonoBehaviour
 
 		theText.text = string.Empty;
 
-		if (textLines != null) {
+		if (textFile != null) {
 			textLines = textFile.text.Split ('\n');
 		} //close if
 

@@ -30,7 +30,7 @@ public class TextBoxManager : MonoBehaviour
 
 		lineLock = true;
 
-		if (textLines != null) {
+		if (textFile != null) {
 			textLines = textFile.text.Split ('\n');
 		} //close if
 

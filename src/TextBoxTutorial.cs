@@ -46,11 +46,12 @@ public class TextBoxTutorial : MonoBehaviour {
         runOnce = true;
         theText.text = string.Empty;
 
-        lineLock = true;
+        // The first TypeText releases lineLock, so only one chain of lines runs.
+        lineLock = false;
 
 
-        // This runs only when textLines is non-null, so with a null array endAtLine throws.
-        if (textLines != null)
+        // The text file, when one is assigned, replaces the inspector's lines.
+        if (textFile != null)
         {
             textLines = (textFile.text.Split('\n'));
 

@@ -90,7 +90,7 @@ public class TutorialPics : MonoBehaviour
 
         Debug.Log("Kek");
         //Fade to Black
-        iTween.CameraFadeTo(1, 4);
+        iTween.CameraFadeTo(1, 2);
 
         //Waits for the fade to finish
         yield return new WaitForSeconds(2);

@@ -15,8 +15,7 @@ public class VampireAI : MonoBehaviour
     public GameObject PlayerHandZone;
     private int cont;
     /// <summary>
-    /// Filled by ReadHand and emptied by every successful play; a branch that plays nothing leaves
-    /// it filled for the next read.
+    /// Filled afresh by ReadHand and emptied by every successful play.
     /// </summary>
     private List<GameObject> cardList = new List<GameObject>();
     private List<GameObject> playerCardList = new List<GameObject>();
@@ -44,6 +43,7 @@ public class VampireAI : MonoBehaviour
         // With one card left and an empty deck, that card is played whatever its rank.
         if (LastCard() == 1 && Deck.GetComponent<CardStack>().cards.Count == 0)
         {
+            CardRescale(cardList[0]);
             DropZone.GetComponent<posCard>().AddCardEnemy(cardList[0]);
             cardList[0].GetComponent<CardModel>().ToggleFace(true);
             cardList.Clear();
@@ -139,11 +139,12 @@ public class VampireAI : MonoBehaviour
     }
 
     /// <summary>
-    /// Appends without clearing first, so calling it twice before a play duplicates cards in
-    /// cardList.
+    /// Clears cardList first, so a move that played nothing leaves no card listed twice.
     /// </summary>
     public void ReadHand()
     {
+        cardList.Clear();
+
         if (HandZone.GetComponent<HandPosManager>().card1 != null)
         {
             cardList.Add(HandZone.GetComponent<HandPosManager>().card1);
@@ -272,8 +273,8 @@ public class VampireAI : MonoBehaviour
     }
 
     /// <summary>
-    /// Has no branch for fewer than three plays without the rank-1 case, so it can end with nothing
-    /// played.
+    /// With fewer than three recorded plays and no rank-1 case, the lowest card is played, as in
+    /// EarlyAttackProtocol.
     /// </summary>
     public void MidRangeAttackProtocol()
     {
@@ -305,6 +306,16 @@ public class VampireAI : MonoBehaviour
                 CardRankTryPlay(getLowestRank());
 
             }
+
+            if (NoCardPlayed())
+            {
+                CardRankTryPlay(1);
+
+            }
+        }
+        else
+        {
+            CardRankTryPlay(getLowestRank());
 
             if (NoCardPlayed())
             {
@@ -347,6 +358,16 @@ public class VampireAI : MonoBehaviour
                 CardRankTryPlay(getLowestRank());
 
             }
+
+            if (NoCardPlayed())
+            {
+                CardRankTryPlay(1);
+
+            }
+        }
+        else
+        {
+            CardRankTryPlay(getLowestRank());
 
             if (NoCardPlayed())
             {

@@ -20,11 +20,13 @@ public class DuelTests : DuelTest
 		Assert.Equal(Judge.TurnPhases.playerchoice, judge.turnPhase);
 		Assert.Equal("your turn", Get<Image>("TurnAndResult").sprite.name);
 		Assert.False(Get<Button>("RollButton").interactable);
+		RunUntil(() => judge.playerDiceobj == null && judge.enemyDiceobj == null, 110);
 
 		BeginLevel("Lizard Level");
 		Random.InitState(SeedFor(1, 7, 2, 6));
 		Type("click RollButton");
 		Assert.Equal(Judge.TurnPhases.enemychoice, judge.turnPhase);
+		RunUntil(() => judge.playerDiceobj == null && judge.enemyDiceobj == null, 110);
 	}
 
 	[Fact]
@@ -42,6 +44,9 @@ public class DuelTests : DuelTest
 		Assert.False(Get<Button>("DrawButton").interactable);
 		Assert.All(Slots(enemyHand), card => Assert.Equal("card back", card.GetComponent<SpriteRenderer>().sprite.name));
 		Assert.Equal(10, Get<CardStack>("PlayerDeck").cards.Count);
+		playerHand.card1.GetComponent<CardFlipper>().flip();
+		Type("wait 0.3");
+		Assert.Equal("card back", playerHand.card1.GetComponent<SpriteRenderer>().sprite.name);
 	}
 
 	[Fact]
@@ -116,7 +121,7 @@ public class DuelTests : DuelTest
 		Assert.Equal("victory music", Get<AudioSource>("TurnAndResult").clip.name);
 		Assert.Equal(0f, Get<AudioSource>("BGMusic").volume);
 		Assert.NotNull(GameObject.Find("MainMenuButton"));
-		Type("click NextLevelButton", "wait 2.1");
+		Type("key Escape", "click NextLevelButton", "wait 2.1");
 		Assert.Equal("MovetoSiren", Scene);
 	}
 
@@ -130,7 +135,7 @@ public class DuelTests : DuelTest
 		Assert.Equal(Judge.TurnPhases.loss, judge.turnPhase);
 		Assert.Equal("defeat", Get<Image>("TurnAndResult").sprite.name);
 		Assert.Null(GameObject.Find("NextLevelButton"));
-		Type("click RetryButton", "wait 3.1");
+		Type("key Escape", "click RetryButton", "wait 3.1");
 		Assert.Equal("Vampire Level", Scene);
 		Assert.Equal(0, Get<Judge>("DebugDealer").turnPhase);
 

@@ -11,6 +11,8 @@ public class StoryTests : PlayerTest
 		Begin("Tutorial");
 		TextBoxTutorial dialog = Get<TextBoxTutorial>("TextManager");
 		Image picture = Get<Image>("Picture");
+		Type("wait 10");
+		Assert.Equal("Tutorial line 0.", dialog.theText.text);
 		HashSet<string> lines = new HashSet<string>();
 		while (!dialog.tutorialClickBased) {
 			lines.Add(dialog.theText.text);
