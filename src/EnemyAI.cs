@@ -2,9 +2,9 @@ using System.Timers;
 using UnityEngine;
 
 /// <summary>
-/// Drives the enemy side each frame off the Judge's turnPhase: phase 2 makes the scene's boss
-/// defend, phase 4 makes it attack once the enemy draw is done, then hands the turn to the player
-/// as phase 5.
+/// Drives the enemy side each frame off the Judge's turnPhase: firstmeasure makes the scene's boss
+/// defend, enemychoice makes it attack once the enemy draw is done, then hands the turn to the
+/// player as endturn.
 /// </summary>
 public class EnemyAI : MonoBehaviour
 {
@@ -53,9 +53,9 @@ public class EnemyAI : MonoBehaviour
 		Judge jg = DebugDealer.GetComponent<Judge>();
 		switch (jg.turnPhase)
 		{
-			case 1: //Enemy turn
+			case Judge.TurnPhases.playerchoice: //Enemy turn
 				break;
-			case 2: //Enemy defence
+			case Judge.TurnPhases.firstmeasure: //Enemy defence
 				DebugDealer dd = DebugDealer.GetComponent<DebugDealer>();
 				// The boss script is chosen by scene name, so a renamed scene silently gets no
 				// boss move.
@@ -79,15 +79,15 @@ public class EnemyAI : MonoBehaviour
 				dd.oneDmgPerTime = true;
 				DebugDealer.GetComponent<DebugDealer>().DropZoneMeasure();
 				break;
-			case 3: //Enemy Draw
+			case Judge.TurnPhases.secondwait: //Enemy Draw
 				break;
-			case 4: //Enemy attack
+			case Judge.TurnPhases.enemychoice: //Enemy attack
 				DebugDealer z = DebugDealer.GetComponent<DebugDealer>();
 				z.StuckCards();
 				Debug.Log(z.waitEnemyDraw);
 				Debug.Log(z.draw);
 				// Runs once per enemy attack: waitEnemyDraw is cleared at once, so later frames in
-				// phase 4 skip the boss move until it is set again.
+				// enemychoice skip the boss move until it is set again.
 				if (z.waitEnemyDraw && z.draw == 0)
                 {
 					z.waitEnemyDraw = false;
@@ -120,15 +120,15 @@ public class EnemyAI : MonoBehaviour
 					}
 					Debug.Log("turn 5");
 					turnAndResults.GetComponent<TurnAndResult>().YourTurnDefend();
-					// Phase 5 goes last, so the whole block above runs exactly once before the
+					// endturn goes last, so the whole block above runs exactly once before the
 					// switch moves on.
-					jg.turnPhase = 5; //Player turn
+					jg.turnPhase = Judge.TurnPhases.endturn; //Player turn
 				}
 
 				break;
-			case 5: //Player turn
+			case Judge.TurnPhases.endturn: //Player turn
 				break;
-			case 6: //End phase
+			case Judge.TurnPhases.secondmeasure: //End phase
 				break;
 		}
 	}

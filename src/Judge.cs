@@ -17,7 +17,7 @@ public class Judge : MonoBehaviour
 	private bool firstTurn = true;
 
 	/// <summary>
-	/// The values of turnPhase: EnemyAI's cases 1 to 6 and rollDice's 1 and 4 fix them.
+	/// The values of turnPhase, which rollDice, DebugDealer and EnemyAI set and switch on.
 	/// </summary>
 	public static class TurnPhases
 	{
@@ -140,7 +140,7 @@ public class Judge : MonoBehaviour
 				playerTurn = true;
 				Debug.Log("phase 1");
 				turnAndResults.GetComponent<TurnAndResult>().YourTurnAttack();
-				turnPhase = 1; //Player first!
+				turnPhase = TurnPhases.playerchoice; //Player first!
 				return;
 			}
 			else //Player low => Enemy wins the first turn
@@ -152,7 +152,7 @@ public class Judge : MonoBehaviour
 				firstTurn = false;
 				enemyTurn = true;
 				Debug.Log("phase 4");
-				turnPhase = 4; //Enemy first!
+				turnPhase = TurnPhases.enemychoice; //Enemy first!
 				return;
 			}
 		}
