@@ -384,10 +384,10 @@ public class DebugDealer : MonoBehaviour
             nullDeckCheck = false; //see corresponding method on first turn
             cardStop = false; //unstuck cards
             rearrangePermission = true; //see corresponding method on first turn
-            posCard tempvarcse = gameZone.GetComponent<posCard>(); //card zone of this turn
+            posCard zoneClean = gameZone.GetComponent<posCard>(); //card zone of this turn
             if(onlyOneTime1) {
                 onlyOneTime1 = false;
-                StartCoroutine(tempvarcse.WaitClear()); //clears card zone if player wins or loses the turn
+                StartCoroutine(zoneClean.WaitClear()); //clears card zone if player wins or loses the turn
             }
             enemyDraw = true; //see corresponding variable on first turn
             // With cards left, the onlyOneTime3 branch below moves to playerchoice in this same

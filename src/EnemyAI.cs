@@ -82,15 +82,15 @@ public class EnemyAI : MonoBehaviour
 			case Judge.TurnPhases.secondwait: //Enemy Draw
 				break;
 			case Judge.TurnPhases.enemychoice: //Enemy attack
-				DebugDealer z = DebugDealer.GetComponent<DebugDealer>();
-				z.StuckCards();
-				Debug.Log(z.waitEnemyDraw);
-				Debug.Log(z.draw);
+				DebugDealer dealer = DebugDealer.GetComponent<DebugDealer>();
+				dealer.StuckCards();
+				Debug.Log(dealer.waitEnemyDraw);
+				Debug.Log(dealer.draw);
 				// Runs once per enemy attack: waitEnemyDraw is cleared at once, so later frames in
 				// enemychoice skip the boss move until it is set again.
-				if (z.waitEnemyDraw && z.draw == 0)
+				if (dealer.waitEnemyDraw && dealer.draw == 0)
                 {
-					z.waitEnemyDraw = false;
+					dealer.waitEnemyDraw = false;
 					if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "Lizard Level")
 					{
 						BossAI.GetComponent<LizardAI>().Attack();
@@ -109,14 +109,14 @@ public class EnemyAI : MonoBehaviour
 					GameObject.Find("PlayerHandZone").GetComponent<HandPosManager>().HandRearrange();
 					// The draw prompt only starts when the player has a free hand slot and cards
 					// left to draw.
-					if (!z.CheckIfPlayerHandFull() && playerDeck.GetComponent<CardStack>().cards.Count > 0)
+					if (!dealer.CheckIfPlayerHandFull() && playerDeck.GetComponent<CardStack>().cards.Count > 0)
 					{
 						StartCoroutine(DebugDealer.GetComponent<DebugDealer>().WaitDrawButton());
 					}
-					if (z.firstGameTurn == true)
+					if (dealer.firstGameTurn == true)
                     {
 						Debug.Log("Merda");
-						z.EnableCards();
+						dealer.EnableCards();
 					}
 					Debug.Log("turn 5");
 					turnAndResults.GetComponent<TurnAndResult>().YourTurnDefend();

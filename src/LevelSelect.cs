@@ -21,8 +21,8 @@ public class LevelSelect : MonoBehaviour
 			case 0:
 				// GetComponent runs on every frame, so all three array entries must be assigned in
 				// the inspector.
-				foreach (GameObject frames in GuardianFrames)
-					frames.GetComponent<Button>().enabled = false;
+				foreach (GameObject frame in GuardianFrames)
+					frame.GetComponent<Button>().enabled = false;
 				break;
 			case 1:
 				GuardianFrames[0].GetComponent<Image>().sprite = UnlockedLevels[0];

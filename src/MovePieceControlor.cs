@@ -16,9 +16,9 @@ public class MovePieceControlor : MonoBehaviour {
 	}
 	
 
-    void OnTriggerExit2D(Collider2D dropZone)
+    void OnTriggerExit2D(Collider2D other)
     {
-        if (dropZone.gameObject.tag == "Checkpoint")
+        if (other.gameObject.tag == "Checkpoint")
         {
             // Disabling the collider stops further trigger events, so only one scene change
             // starts.

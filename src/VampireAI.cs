@@ -384,40 +384,40 @@ public class VampireAI : MonoBehaviour
     /// </summary>
     public int CardsPlayedStatistic()
     {
-        int ranker1cardplayed = 0;
-        int Totalcardvalue = 0;
-        int index = 0;
-        float Aproximationvalue = 0;
+        int rankOneCount = 0;
+        int totalCardValue = 0;
+        int playedCount = 0;
+        float averageValue = 0;
 
         foreach(int cardplayed in playerPlayedCards)
         {
 
             if(cardplayed == 1)
             {
-                ranker1cardplayed += 1;
+                rankOneCount += 1;
             }
             
         }
 
-        if(ranker1cardplayed >= 2)
+        if(rankOneCount >= 2)
         {
             return 5;
         }
 
         foreach (int cardplayed in playerPlayedCards)
         {
-            index += 1;
+            playedCount += 1;
             if (cardplayed > 1)
             {
-                Totalcardvalue += cardplayed;
+                totalCardValue += cardplayed;
             }
         }
 
-        // With an empty list, index is 0; the float division gives NaN and the cast result is
-        // undefined.
-        Aproximationvalue = Mathf.Round((float)Totalcardvalue / index);
+        // With an empty list, playedCount is 0; the float division gives NaN and the cast result
+        // is undefined.
+        averageValue = Mathf.Round((float)totalCardValue / playedCount);
 
-        return (int)Aproximationvalue;
+        return (int)averageValue;
     }
 
 
@@ -523,24 +523,24 @@ public class VampireAI : MonoBehaviour
     public bool GoodHandCheck()
     {
         bool goodhand = false;
-        int cont1 = 0;
+        int highCards = 0;
         
 
         foreach (GameObject card in cardList)
         {
                 if (getCardRank(card) == 5 || getCardRank(card) == 6)
                 {
-                    cont1++;
+                    highCards++;
 
                 }
             
         }
 
-        if(cont1 == 0)
+        if(highCards == 0)
         {
             goodhand = false;
         }
-        else if(cont1 >= 2)
+        else if(highCards >= 2)
         {
             goodhand = true;
         }
@@ -556,24 +556,24 @@ public class VampireAI : MonoBehaviour
     public bool BestHandCheck()
     {
         bool besthand = false;
-        int cont1 = 0;
+        int highCards = 0;
         
 
         foreach (GameObject card in cardList)
         {
                 if (getCardRank(card) == 5 || getCardRank(card) == 6)
                 {
-                    cont1++;
+                    highCards++;
 
                 }
             
         }
 
-        if(cont1 == 0)
+        if(highCards == 0)
         {
             besthand = false;
         }
-        else if(cont1 >= 3)
+        else if(highCards >= 3)
         {
             besthand = true;
         }
@@ -967,9 +967,9 @@ public class VampireAI : MonoBehaviour
     public bool RankOneOver()
     {
         int count = 0;
-        foreach(int Ranknumber in playerPlayedCards)
+        foreach(int rank in playerPlayedCards)
         {
-            if(Ranknumber == 1)
+            if(rank == 1)
             {
                 count++;
 
