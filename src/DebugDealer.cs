@@ -380,7 +380,6 @@ public class DebugDealer : MonoBehaviour
         // Reached after the enemy attack is judged with both lives under 5.
         case Judge.TurnPhases.secondmeasure: //"second checkpoint" wich is fundamentally the same as the "first checkpoint" but with inverted sides
             noDraw = true; //see corresponding method on first turn
-            noDraw = true; //see corresponding method on first turn
             nullDeckCheck = false; //see corresponding method on first turn
             cardStop = false; //unstuck cards
             rearrangePermission = true; //see corresponding method on first turn

@@ -77,7 +77,7 @@ public class EnemyAI : MonoBehaviour
 				// Set after the boss has placed its defence card so DropZoneMeasure scores this
 				// exchange.
 				dd.oneDmgPerTime = true;
-				DebugDealer.GetComponent<DebugDealer>().DropZoneMeasure();
+				dd.DropZoneMeasure();
 				break;
 			case Judge.TurnPhases.secondwait: //Enemy Draw
 				break;
@@ -111,7 +111,7 @@ public class EnemyAI : MonoBehaviour
 					// left to draw.
 					if (!dealer.CheckIfPlayerHandFull() && playerDeck.GetComponent<CardStack>().cards.Count > 0)
 					{
-						StartCoroutine(DebugDealer.GetComponent<DebugDealer>().WaitDrawButton());
+						StartCoroutine(dealer.WaitDrawButton());
 					}
 					if (dealer.firstGameTurn == true)
                     {

@@ -132,14 +132,14 @@ public class HandPosManager : MonoBehaviour
 		if (this.name == "PlayerHandZone")
 		{
 			audioSource.Play();
-			card.gameObject.GetComponent<CardFlipper>().FlipCard(card.GetComponent<CardModel>().cardBack,
-				card.GetComponent<CardModel>().faces[card.gameObject.GetComponent<CardModel>().cardIndex],
+			card.GetComponent<CardFlipper>().FlipCard(card.GetComponent<CardModel>().cardBack,
+				card.GetComponent<CardModel>().faces[card.GetComponent<CardModel>().cardIndex],
 				card.GetComponent<CardModel>().cardIndex);
 		}
 		else if (this.name == "EnemyHandZone")
 		{
 			audioSource.Play();
-			card.gameObject.GetComponent<CardFlipper>().FlipCard(card.GetComponent<CardModel>().cardBack,
+			card.GetComponent<CardFlipper>().FlipCard(card.GetComponent<CardModel>().cardBack,
 				card.GetComponent<CardModel>().cardBack, -1);
 		}
 	}

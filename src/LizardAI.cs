@@ -279,10 +279,9 @@ public class LizardAI : MonoBehaviour
 
     public void CardRescale(GameObject card)
     {
-        Transform myTransform = card.transform;
         Vector3 size = new Vector3(0.45f, 0.35f, 1f);
         // Scales this AI's own object as well as the card to the same size.
         transform.localScale = size;
-        myTransform.localScale = size;
+        card.transform.localScale = size;
     }
 }

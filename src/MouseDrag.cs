@@ -84,11 +84,11 @@ public class MouseDrag : MonoBehaviour {
         if (movable) {
             if (!dragging)
             {
-                transform.localScale = transform.localScale = new Vector3(0.6f, 0.7f, 1);
+                transform.localScale = new Vector3(0.6f, 0.7f, 1);
             }
             else
             {
-                transform.localScale = transform.localScale = new Vector3(0.45f, 0.35f, 1);
+                transform.localScale = new Vector3(0.45f, 0.35f, 1);
             }
         }
     }
@@ -98,10 +98,10 @@ public class MouseDrag : MonoBehaviour {
         cardPanel.GetComponent<Image>().sprite = null;
         dragging = false;
         if (movable) {
-            transform.localScale = transform.localScale = new Vector3(0.45f, 0.45f, 1);
+            transform.localScale = new Vector3(0.45f, 0.45f, 1);
             if (inDropZone)
             {
-                transform.localScale = transform.localScale = new Vector3(0.45f, 0.35f, 1);
+                transform.localScale = new Vector3(0.45f, 0.35f, 1);
             }
         }
 

@@ -599,10 +599,9 @@ public class SirenAI : MonoBehaviour
 	/// </summary>
 	public void CardRescale(GameObject card){
 		
-		Transform cardPos = card.transform;
 		Vector3 scaleChange = new Vector3 (0.45f, 0.35f, 1);   
 		transform.localScale = scaleChange;
-		cardPos.localScale = scaleChange;
+		card.transform.localScale = scaleChange;
 	}
 	
 	
@@ -691,7 +690,7 @@ public class SirenAI : MonoBehaviour
 		}
 		// With no plays recorded this is 0/0, which gives NaN as a float, so the cast to int is
 		// not a real rank.
-		avgCardValue = Mathf.Round((float)valueCount / (float)totalCardCount);
+		avgCardValue = Mathf.Round((float)valueCount / totalCardCount);
 		return (int)avgCardValue;
 	}	
 }

@@ -218,11 +218,10 @@ public class VampireAI : MonoBehaviour
     /// </summary>
     public void CardRescale(GameObject card)
     {
-        Transform cardtransform = card.transform;
         Vector3 newscale = new Vector3(0.45f, 0.35f, 1);
 
         transform.localScale = newscale;
-        cardtransform.localScale = newscale;
+        card.transform.localScale = newscale;
     }
 
     /// <summary>
